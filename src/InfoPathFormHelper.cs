@@ -72,7 +72,7 @@ namespace InfoPathDebugger
             if (startIndex != -1)
             {
                 string originalStringInFile = fileContent.Substring(startIndex, (endIndex - startIndex + 1));
-                originalStringInFile = originalStringInFile.Remove(originalStringInFile.IndexOf("file:///"), 8); //trim "file:///"
+                originalStringInFile = originalStringInFile.Replace("file:///", string.Empty); //trim "file:///" where the href holds it
 
                 string newString = string.Format("href=\"{0}\"", xsnFilePath);
                 // href the same?

@@ -53,6 +53,8 @@ namespace InfoPathDebugger
             }
 
             List<string> roles = getRolesFromInfoPathForm(formControl.XmlForm.Template.Manifest);
+            // Only the roles of the form that is starting are listed.
+            cbUserRole.Items.Clear();
             foreach (string role in roles)
             {
                 cbUserRole.Items.Add(role);
