@@ -47,8 +47,7 @@ namespace InfoPathDebugger
             string path = string.Empty;
             while (navigator.NodeType != XPathNodeType.Root)
             {
-                string step = navigator.NodeType == XPathNodeType.Attribute ? "@" + navigator.Name : navigator.Name;
-                path = "/" + step + path;
+                path = "/" + navigator.Name + path;
                 if (!navigator.MoveToParent())
                 {
                     break;

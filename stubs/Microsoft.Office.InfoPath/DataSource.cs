@@ -56,14 +56,19 @@ namespace Microsoft.Office.InfoPath
         private readonly DataSource _dataSource;
         private readonly string _fileUrl;
 
-        internal DataConnection(string name, DataSource dataSource, string fileUrl)
+        internal DataConnection(DataSource dataSource, string fileUrl)
         {
-            Name = name;
             _dataSource = dataSource;
             _fileUrl = fileUrl;
         }
 
-        internal string Name { get; private set; }
+        /// <summary>
+        /// Named as the data source that it fills.
+        /// </summary>
+        internal string Name
+        {
+            get { return _dataSource.Name; }
+        }
 
         /// <summary>
         /// Reloads the data source from its file; the data source's change events see the old

@@ -44,7 +44,7 @@ namespace Microsoft.Office.InfoPath
                 }
 
                 DataSource dataSource = new DataSource(dataObject.GetAttribute("name"), new XmlDocument());
-                DataConnection connection = new DataConnection(dataSource.Name, dataSource,
+                DataConnection connection = new DataConnection(dataSource,
                     Path.Combine(templateFolder, adapter.GetAttribute("fileUrl")));
                 DataSources.Add(dataSource);
                 DataConnections.Add(connection);
