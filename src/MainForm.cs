@@ -209,9 +209,13 @@ namespace InfoPathDebugger
 
         private void cbUserRole_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The view must be redrawn so that it reflects the new role.
-            InfoPathFormControl.XmlForm.UserRole = cbUserRole.SelectedItem.ToString();
-            InfoPathFormControl.XmlForm.CurrentView.ForceUpdate();
+            // XmlForm is null here once the open dialog has closed the form and no new form loaded.
+            if (InfoPathFormControl.XmlForm != null)
+            {
+                // The view must be redrawn so that it reflects the new role.
+                InfoPathFormControl.XmlForm.UserRole = cbUserRole.SelectedItem.ToString();
+                InfoPathFormControl.XmlForm.CurrentView.ForceUpdate();
+            }
 
             
         }
@@ -246,6 +250,10 @@ namespace InfoPathDebugger
                     string messageString = "Please restart InfoPath debugger.";
                     messageString = exception.Message + Environment.NewLine + Environment.NewLine + messageString;
                     MessageBox.Show(messageString);
+                }
+                else
+                {
+                    MessageBox.Show(exception.Message);
                 }
             }
             catch (Exception exception)

@@ -276,7 +276,9 @@ namespace InfoPathDebugger.RuleManager
                 int endPosition = condition.IndexOf(")", startPosition) - 1;
 
                 string containString = condition.Substring(startPosition, endPosition - startPosition + 1);
-                return processCompareCondition(containString, ", ");
+                bool contains = processCompareCondition(containString, ", ");
+                // "not(contains(a, b))" is the negated form.
+                return condition.Contains("not(contains(") ? !contains : contains;
             }
             else
             {

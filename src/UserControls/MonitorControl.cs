@@ -60,6 +60,7 @@ namespace InfoPathDebugger.UserControls
         public void Clear()
         {
             this.lstWatch.Items.Clear();
+            this._currentWatchListViewSelectedItemIndex = -1;
             this.lstChangedFields.Items.Clear();
         }
 
@@ -175,6 +176,8 @@ namespace InfoPathDebugger.UserControls
                     // The same field can be added more than once; nothing checks for duplicates.
                     insertItemToListView(lstWatch, field);
                 }
+                // The new rows at the top shift the index of the last right-clicked row.
+                _currentWatchListViewSelectedItemIndex = -1;
             }
         }
 
@@ -186,6 +189,7 @@ namespace InfoPathDebugger.UserControls
         private void btnClearWatchListView_Click(object sender, EventArgs e)
         {
             this.lstWatch.Items.Clear();
+            this._currentWatchListViewSelectedItemIndex = -1;
         }
 
 
@@ -229,9 +233,10 @@ namespace InfoPathDebugger.UserControls
         {
             if (_currentWatchListViewSelectedItemIndex != -1)
             {
-                // The index is from the last right click; rows added since then at the top shift
-                // the indexes.
+                // The index is from the last right click on a row.
                 lstWatch.Items.RemoveAt(_currentWatchListViewSelectedItemIndex);
+                // The removed row's index must not be used again.
+                _currentWatchListViewSelectedItemIndex = -1;
             }
         }
 

@@ -237,9 +237,15 @@ namespace InfoPathDebugger.Tests
                 Ui.Get<ToolStripItem>(monitor, "removeToolStripMenuItem").PerformClick();
                 Ui.Get<ContextMenuStrip>(monitor, "conMenuWatchListView").Close();
                 Assert.Equal(new[] { "my:greeting|/my:myFields/my:greeting|||" }, Rows(form, "lstWatch"));
+                // Remove again with no row right-clicked since, as from the menu over empty space.
+                Ui.Get<ToolStripItem>(monitor, "removeToolStripMenuItem").PerformClick();
+                Assert.Single(watch.Items);
 
                 addWatches();
+                RightClick(monitor, "lstWatch", 1);
+                Ui.Get<ContextMenuStrip>(monitor, "conMenuWatchListView").Close();
                 Ui.Get<Button>(monitor, "btnClearWatchListView").PerformClick();
+                Ui.Get<ToolStripItem>(monitor, "removeToolStripMenuItem").PerformClick();
                 Assert.Empty(watch.Items);
             }
         }
@@ -280,6 +286,11 @@ namespace InfoPathDebugger.Tests
                 Ui.Get<ComboBox>(form, "cbUserRole").SelectedItem = "Manager";
                 Assert.Equal("Manager", Control(form).XmlForm.UserRole);
                 Assert.StartsWith("User role: Manager", Control(form).Controls[0].Text);
+
+                // A cancelled open closes the form; picking a role then is not an error.
+                Ui.Click(form, "openInfoPathFormToolStripMenuItem", dialog => dialog.Controls.OfType<Button>().First(button => button.Text == "Cancel").PerformClick());
+                Ui.Get<ComboBox>(form, "cbUserRole").SelectedItem = "Clerk";
+                Assert.Null(Control(form).XmlForm);
             }
         }
 
@@ -335,6 +346,7 @@ namespace InfoPathDebugger.Tests
         [Theory]
         [InlineData(true, "The process cannot access the file 'a.xsn'.", "Please restart InfoPath debugger.")]
         [InlineData(false, "The signature on this form is not from a trusted publisher.", "Follow the steps to fix this issue:")]
+        [InlineData(true, "Could not find file 'a.xsn'.", "")]
         public void LoadErrorAddsAdvice(bool ioError, string error, string advice)
         {
             Exception exception = ioError ? new IOException(error) : new Exception(error);

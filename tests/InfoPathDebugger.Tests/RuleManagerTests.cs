@@ -51,6 +51,7 @@ namespace InfoPathDebugger.Tests
         [InlineData("my:a = &quot;alpha&quot;", true)]
         [InlineData("my:a != &quot;alpha&quot;", false)]
         [InlineData("contains(my:a, &quot;lph&quot;)", true)]
+        [InlineData("not(contains(my:a, &quot;lph&quot;))", false)]
         [InlineData("my:a = my:b", false)]
         [InlineData("my:a = &quot;x&quot; or my:b = &quot;beta&quot; and my:a = &quot;alpha&quot;", true)]
         [InlineData("my:a = &quot;alpha&quot; and my:b = &quot;alpha&quot; or my:a = &quot;x&quot;", false)]
