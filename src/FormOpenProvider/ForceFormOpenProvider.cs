@@ -10,7 +10,7 @@ namespace InfoPathDebugger.FormOpenProvider
     /// </summary>
     public class ForceFormOpenProvider : IFormOpenProvider
     {
-        private readonly string TEMP_FOLDER_PATH = System.IO.Path.GetTempPath();
+        private readonly string TEMP_FOLDER_PATH = Path.GetTempPath();
         private string _templateFilePath;
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace InfoPathDebugger.FormOpenProvider
             Directory.CreateDirectory(folderPath);
 
             // extract the xsn file to source folder.
-            Extract extractor = new CabLib.Extract();
+            Extract extractor = new Extract();
             
             // An .xsn file is a CAB archive, and the unpacked folder must include template.xml,
             // which is opened below.

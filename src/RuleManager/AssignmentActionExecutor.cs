@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Xml.XPath;
 
 namespace InfoPathDebugger.RuleManager
@@ -15,7 +14,7 @@ namespace InfoPathDebugger.RuleManager
         /// <param name="actionNav"></param>
         /// <param name="dataSourceNav"></param>
         /// <param name="additionalData">非指定参数</param>
-        public void Execute(System.Xml.XPath.XPathNavigator actionNav, System.Xml.XPath.XPathNavigator dataSourceNav, object additionalData)
+        public void Execute(XPathNavigator actionNav, XPathNavigator dataSourceNav, object additionalData)
         {
             // get attributes.
             string targetField = actionNav.GetAttribute("targetField", string.Empty);
