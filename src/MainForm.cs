@@ -399,7 +399,7 @@ namespace InfoPathDebugger
                 int index = initFolder.LastIndexOf("\\");
                 if (index != -1)
                 {
-                    initFolder = initFolder.Remove(initFolder.LastIndexOf("\\"));
+                    initFolder = initFolder.Remove(index);
                 }
 
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
